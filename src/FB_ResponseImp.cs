@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Every enum here sets its values explicitly, and only FB_Gender starts at 1.
+/// </summary>
+public enum FB_Gender {
+	Male = 1,
+	Female = 2
+}
+
+public enum FB_HttpMethod {
+	GET = 0,
+	POST = 1,
+	DELETE = 2
+}
+
+public enum FB_ProfileImageSize {
+	large = 0,
+	normal = 1,
+	small = 2,
+	square = 3
+}
+
+public enum FB_PermissionStatus {
+	Granted = 0,
+	Declined = 1
+}
+
+public enum FB_AppRequestState {
+	Pending = 0,
+	Deleted = 1
+}
+
+public enum FB_RequestActionType {
+	Send = 0,
+	AskFor = 1,
+	Turn = 2,
+	Undefined = 3
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityStandardAssets.Copy._2D;
+
+public class enblefallow : MonoBehaviour {
+    private GameObject Object1;
+
+    void Start()
+    {
+        Object1 = GameObject.FindGameObjectsWithTag("MainCamera")[0];
+    }
+
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "p")
+        {
+            // Turns following back on. Entering again leaves it on.
+            Object1.GetComponent<CameraFollow>().enabled = true;
+        }
+    }
+
+}

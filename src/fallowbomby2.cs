@@ -1,0 +1,132 @@
+using UnityEngine;
+using System.Collections;
+using UnityStandardAssets.Copy._2D;
+
+/// <summary>
+/// Same rolling enemy, reporting a stomp to a fallowplayer2. The star comes at once, and isfallow
+/// is set 0.7 s later just before removal.
+/// </summary>
+public class fallowbomby2 : MonoBehaviour {
+
+    private GameObject zvoice;
+    public fallowplayer2 myfallow;
+
+    private GameObject player;
+    private Rigidbody2D playerbody;
+    private int leftforce;
+    private int rightforce;
+    private int star;
+    private int lives;
+    private Animator amin;
+    private Rigidbody2D mybody;
+    private bool mu = true;
+    private bool mn;
+    public float moveforce;
+    private int myjumpc;
+    public GameObject orgzom;
+    private int tscale;
+
+    // Use this for initialization
+    void Start()
+    {
+        
+        lives = PlayerPrefs.GetInt("life1");
+        mu = true;
+        amin = GetComponent<Animator>();
+        mybody = GetComponent<Rigidbody2D>();
+        // playerbody is only found two seconds after Start, so contact before then finds it unset.
+        StartCoroutine(DelaySomething123());
+    }
+    void FixedUpdate()
+    {
+        leftforce = PlayerPrefs.GetInt("leftforce");
+        rightforce = PlayerPrefs.GetInt("rightforce");
+        star = PlayerPrefs.GetInt("star");
+        lives = PlayerPrefs.GetInt("life1");
+        // Flags come from PlayerPrefs each step. isground 0 is a stomp, 1 is side contact.
+        myjumpc = PlayerPrefs.GetInt("isground");
+        if (Time.timeScale == 0 && lives >= 0)
+        {
+            tscale = 0;
+        }
+        if (Time.timeScale == 1 && lives >= 0)
+        {
+            tscale = 1;
+        }
+
+        if (mu)
+        {
+            mybody.AddForce(Vector2.right * moveforce * tscale);
+            transform.Rotate(-Vector3.forward * 0.9f * tscale);
+        }
+        if (mn)
+        {
+            mybody.AddForce(Vector2.left * moveforce * tscale);
+            transform.Rotate(-Vector3.back * 0.9f * tscale);
+        }
+    }
+    void OnTriggerEnter2D(Collider2D col1)
+    {
+        if (col1.gameObject.tag == "l")
+        {
+            mu = true;
+            mn = false;
+        }
+        if (col1.gameObject.tag == "r")
+        {
+            mn = true;
+            mu = false;
+        }
+    }
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (col.gameObject.tag == "p" && myjumpc == 0)
+        {
+            mu = false;
+            mn = false;
+            // Patrol halts and the player is bounced up 3550. One star is added.
+            playerbody.AddForce(new Vector2(0, 3550));
+            star = star + 1;
+            PlayerPrefs.SetInt("star", star);
+            amin.SetInteger("nstate", 1);
+            StartCoroutine(DelaySomething1());
+        }
+        // If both side flags are 1, two lives are lost and the sideways pushes cancel out, leaving
+        // 4600 up.
+        if (col.gameObject.tag == "p" && myjumpc == 1)
+        {
+            if (leftforce == 1)
+            {
+                lives = lives - 1;
+                playerbody.AddForce(new Vector2(-2700, 2300));
+                PlayerPrefs.SetInt("life1", lives);
+            }
+        }
+        if (col.gameObject.tag == "p" && myjumpc == 1)
+        {
+            if (rightforce == 1)
+            {
+                lives = lives - 1;
+                PlayerPrefs.SetInt("life1", lives);
+                playerbody.AddForce(new Vector2(2700, 2300));
+            }
+        }
+    }
+
+    public IEnumerator DelaySomething1()
+    {
+        // The sound object is destroyed along with the enemy after 0.7 s.
+        zvoice = Instantiate(Resources.Load("zvoice")) as GameObject;
+        yield return new WaitForSeconds(0.7f);
+        myfallow.isfallow = 1;
+       
+        Destroy(zvoice);
+        Destroy(orgzom);
+    }
+    public IEnumerator DelaySomething123()
+    {
+        yield return new WaitForSeconds(2);
+        player = GameObject.FindGameObjectWithTag("p");
+        playerbody = player.GetComponent<Rigidbody2D>();
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class newaudio3 : MonoBehaviour {
+
+	int a;
+	GameObject audio;
+
+
+	void Start () {
+		
+		// The sound plays only while "ins3" is 0, which is also what a key that was never saved
+		// reads as.
+		a = PlayerPrefs.GetInt ("ins3");
+		
+		if (a == 0) {
+			
+			audio = (GameObject)Instantiate (Resources.Load ("audios3")) as GameObject ;
+		}
+
+
+	}
+	
+}
