@@ -9,7 +9,7 @@ public class UIManager2 : MonoBehaviour {
 	public int myup;
 	public int musicmute;
 	public int mutesound;
-	private GameObject setting;
+	public GameObject setting;
 	public AudioClip playbutton2;
 	public AudioSource audioSource;
 	public EaseUI player;

@@ -6,7 +6,6 @@ using UnityEngine.SocialPlatforms;
 using UnityEngine.SocialPlatforms.GameCenter;
 using System.Collections.Generic;
 using UnityEngine.Advertisements;
-using EaseUI;
 
 public class addwait : MonoBehaviour {
 	

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class fallowb : MonoBehaviour {
 
-	public fallowplayer2 myfallow;
+	public fallowplayer myfallow;
 	// Use this for initialization
 	void Start () {
 	

@@ -9,7 +9,7 @@ using UnityStandardAssets.Copy._2D;
 public class fallowbomby2 : MonoBehaviour {
 
     private GameObject zvoice;
-    public fallowplayer2 myfallow;
+    public fallowplayer myfallow;
 
     private GameObject player;
     private Rigidbody2D playerbody;

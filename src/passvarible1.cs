@@ -3,7 +3,7 @@ using System.Collections;
 
 public class passvarible1 : MonoBehaviour {
 
-	public open1 myopenscript;
+	public open myopenscript;
 
 	public AudioClip buttonsound;
 	public AudioSource audioSource;

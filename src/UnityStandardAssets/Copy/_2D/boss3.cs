@@ -14,17 +14,17 @@ namespace UnityStandardAssets.Copy._2D
         private Transform playertrans;
         private Transform zombietrans;//僵尸坐标
         public GameObject mylevel;//boss关卡
-        public forboss2 forboss2script;
+        public forboss1 forboss2script;
         public GameObject t1;//终点
         public GameObject t2;//终点2
 
         //赋值到每个木头的ID号
         public forzomlag lag1;//木头
-        public forzomlag1 lag2;
-        public forzomlag2 lag3;
-        public forzomlag3 lag4;
-        public forzomlag4 lag5;
-        public forzomlag5 lag6;
+        public forzomlag lag2;
+        public forzomlag lag3;
+        public forzomlag lag4;
+        public forzomlag lag5;
+        public forzomlag lag6;
 
         public int mybool = 1;
         public GameObject f1;//木头放第几个
