@@ -18,7 +18,7 @@ public static class Program
     public static UIManager2 menu;
     public static UIManager1 pausebar;
     public static PlatformerCharacter2D ball;
-    public static GameObject cameraObject, ground, zombie, checkpoint, star, starzone, hazard;
+    public static GameObject cameraObject, ground, zombie, checkpoint, star, starzone, hazard, pausebutton, son, soff;
 
     public static void Main()
     {
@@ -163,9 +163,9 @@ public static class Program
         starzone.AddComponent<fallowo>().myfallow = s;
 
         hazard = Make("spikes", "threelife");
-        Make("pause button", "onpause");
-        Make("sound on", "son");
-        Make("sound off", "soff");
+        pausebutton = Make("pause button", "onpause");
+        son = Make("sound on", "son");
+        soff = Make("sound off", "soff");
         o = Make("pause bar", active: false);
         pausebar = o.AddComponent<UIManager1>();
         pausebar.pausemenu = Make("pause menu");

@@ -21,10 +21,10 @@ public abstract class GameTest
         return o.AddComponent<T>();
     }
 
-    /// <summary>The example's level, loaded as a scene with lives left, its Starts run.</summary>
-    protected static PlatformerCharacter2D Level()
+    /// <summary>The example's level, loaded as a scene with these lives left, its Starts run.</summary>
+    protected static PlatformerCharacter2D Level(int totallives = 5)
     {
-        PlayerPrefs.SetInt("totallives", 5);
+        PlayerPrefs.SetInt("totallives", totallives);
         Engine.AddScene(Program.Level, Program.BuildLevel);
         Application.LoadLevel(Program.Level);
         Engine.Step(2);
