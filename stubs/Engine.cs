@@ -118,10 +118,13 @@ namespace UnityEngine
             Send(b, "Awake");
         }
 
-        /// <summary>Calls the message by its exact name, private ones too; an exception is logged.</summary>
+        /// <summary>
+        /// Calls the message by its exact name, private ones too, unless the object was destroyed
+        /// or deactivated; an exception is logged.
+        /// </summary>
         internal static void Send(MonoBehaviour b, string message, object argument = null)
         {
-            if (b.destroyed) return;
+            if (b.destroyed || !b.gameObject.activeSelf) return;
             MethodInfo method = null;
             for (Type t = b.GetType(); method == null && t != typeof(MonoBehaviour); t = t.BaseType)
                 method = t.GetMethod(message, Declared);

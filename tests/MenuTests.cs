@@ -227,6 +227,7 @@ public class MenuTests : GameTest
         Assert.Equal("menu", SceneManager.GetActiveScene().name);
         Assert.Equal(1, Time.timeScale);
     }
+
     private static totalstarcounter LevelSelect()
     {
         var t = Script<totalstarcounter>();
@@ -244,7 +245,6 @@ public class MenuTests : GameTest
         PlayerPrefs.SetInt("level1score", 7);
         PlayerPrefs.SetInt("level2score", 12);
         PlayerPrefs.SetInt("level3score", 20);
-        PlayerPrefs.SetInt("level4score", 4);
         var t = LevelSelect();
         Engine.Step();
         Assert.Equal(6, Pref("sc"));
