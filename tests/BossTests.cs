@@ -37,7 +37,7 @@ public class BossTests : GameTest
     [Fact]
     public void J21_BossOneFallsToSixStompsWithBothLampsOff()
     {
-        Rigidbody2D ball = Program.Make("ball", "p").AddComponent<Rigidbody2D>();
+        Rigidbody2D ball = Ball();
         boss1 b = Boss1(ball, out redoff red, out greenoff green);
         Hit(red, ball);
         Hit(green, ball);
@@ -75,7 +75,7 @@ public class BossTests : GameTest
     [Fact]
     public void J21_Mistake_StompWithALampOnCostsAHeart()
     {
-        Rigidbody2D ball = Program.Make("ball", "p").AddComponent<Rigidbody2D>();
+        Rigidbody2D ball = Ball();
         boss1 b = Boss1(ball, out redoff red, out _);
         PlayerPrefs.SetInt("life1", 3);
         PlayerPrefs.SetInt("leftforce", 1);
@@ -90,7 +90,7 @@ public class BossTests : GameTest
     [Fact]
     public void J22_BossTwoFallsToSixStomps()
     {
-        Rigidbody2D ball = Program.Make("ball", "p").AddComponent<Rigidbody2D>();
+        Rigidbody2D ball = Ball();
         var b = Script<boss2>();
         b.orgzom = b.gameObject;
         b.player = ball.gameObject;
@@ -120,7 +120,7 @@ public class BossTests : GameTest
     [Fact]
     public void J22_GroundedHitCostsAHeart()
     {
-        Rigidbody2D ball = Program.Make("ball", "p").AddComponent<Rigidbody2D>();
+        Rigidbody2D ball = Ball();
         var b = Script<boss2>();
         b.player = ball.gameObject;
         Markers(b);

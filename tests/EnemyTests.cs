@@ -4,9 +4,6 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
-    /// <summary>A ball for the enemies that read PlayerPrefs: it only needs a body to bounce.</summary>
-    private static Rigidbody2D Ball() => Program.Make("ball", "p").AddComponent<Rigidbody2D>();
-
     private static zombiscript Zombie()
     {
         var z = Script<zombiscript>("zom");

@@ -21,6 +21,9 @@ public abstract class GameTest
         return o.AddComponent<T>();
     }
 
+    /// <summary>A ball for the scripts that read PlayerPrefs or a wired body: it only needs a body to bounce.</summary>
+    protected static Rigidbody2D Ball() => Program.Make("ball", "p").AddComponent<Rigidbody2D>();
+
     /// <summary>The example's level, loaded as a scene with these lives left, its Starts run.</summary>
     protected static PlatformerCharacter2D Level(int totallives = 5)
     {
