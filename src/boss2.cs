@@ -211,10 +211,13 @@ private Animator amin;
 	void OnCollisionEnter2D(Collision2D col)
 	{
 		
+		// A touch before DelaySomething123 has looked the player up takes it from the contact.
+		if (col.gameObject.tag == "p")
+		{
+			playerbody = col.gameObject.GetComponent<Rigidbody2D>();
+		}
 		
-		
-		// "isground" 0 means the player is airborne, which counts as a stomp. A stomp within the
-		// first second finds playerbody still null.
+		// "isground" 0 means the player is airborne, which counts as a stomp.
 		if (col.gameObject.tag == "p" && myjumpc == 0) 
 		{
 			

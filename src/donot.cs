@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class donot : MonoBehaviour {
 	public int created;
-	void start () {
+	void Start () {
 
 		PlayerPrefs.SetInt ("created",0);
 	}

@@ -4,7 +4,7 @@ public class donot1 : MonoBehaviour {
 	
 	public int created1;
 	
-	void start () {
+	void Start () {
 		
 		PlayerPrefs.SetInt ("created1",0);
 		

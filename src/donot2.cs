@@ -3,7 +3,7 @@ using UnityEngine;
 public class donot2 : MonoBehaviour {
 	
 	public int created2;
-	void start () {
+	void Start () {
 		
 		PlayerPrefs.SetInt ("created2",0);
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class donot3 : MonoBehaviour {
 	
 	public int created3;
-	void start () {
+	void Start () {
 		
 		PlayerPrefs.SetInt ("created3",0);
 	}

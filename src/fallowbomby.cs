@@ -33,7 +33,7 @@ public class fallowbomby : MonoBehaviour {
         mu = true;
         amin = GetComponent<Animator>();
         mybody = GetComponent<Rigidbody2D>();
-        // playerbody is filled two seconds after Start. Contact before then finds it unset.
+        // playerbody is filled two seconds after Start; a contact before then brings it.
         StartCoroutine(DelaySomething123());
     }
     void FixedUpdate()
@@ -79,6 +79,11 @@ public class fallowbomby : MonoBehaviour {
     }
     void OnCollisionEnter2D(Collision2D col)
     {
+        // A touch before DelaySomething123 has looked the player up takes it from the contact.
+        if (col.gameObject.tag == "p")
+        {
+            playerbody = col.gameObject.GetComponent<Rigidbody2D>();
+        }
         // isground 0 is taken as the player in the air, so contact counts as a stomp. Patrol stops
         // and the player bounces up 3550.
         if (col.gameObject.tag == "p" && myjumpc == 0)//玩家在上面

@@ -36,7 +36,7 @@ public class fallowbomby1 : MonoBehaviour {
         mu = true;
         amin = GetComponent<Animator>();
         mybody = GetComponent<Rigidbody2D>();
-        // playerbody is found two seconds after Start. Contact before then finds it unset.
+        // playerbody is found two seconds after Start; a contact before then brings it.
         StartCoroutine(DelaySomething123());
     }
     void FixedUpdate()
@@ -83,6 +83,11 @@ public class fallowbomby1 : MonoBehaviour {
     }
     void OnCollisionEnter2D(Collision2D col)
     {
+        // A touch before DelaySomething123 has looked the player up takes it from the contact.
+        if (col.gameObject.tag == "p")
+        {
+            playerbody = col.gameObject.GetComponent<Rigidbody2D>();
+        }
         if (col.gameObject.tag == "p" && myjumpc == 0)
         {
             mu = false;

@@ -34,7 +34,7 @@ public class fallowbomby2 : MonoBehaviour {
         mu = true;
         amin = GetComponent<Animator>();
         mybody = GetComponent<Rigidbody2D>();
-        // playerbody is only found two seconds after Start, so contact before then finds it unset.
+        // playerbody is only found two seconds after Start; a contact before then brings it.
         StartCoroutine(DelaySomething123());
     }
     void FixedUpdate()
@@ -80,6 +80,11 @@ public class fallowbomby2 : MonoBehaviour {
     }
     void OnCollisionEnter2D(Collision2D col)
     {
+        // A touch before DelaySomething123 has looked the player up takes it from the contact.
+        if (col.gameObject.tag == "p")
+        {
+            playerbody = col.gameObject.GetComponent<Rigidbody2D>();
+        }
         if (col.gameObject.tag == "p" && myjumpc == 0)
         {
             mu = false;

@@ -31,7 +31,8 @@ public class fallowplayer : MonoBehaviour
 
 		void FixedUpdate () {
 
-		if (isfallow == 1) {
+		// Until s1 is found the item waits in place.
+		if (isfallow == 1 && s1 != null) {
 						// step is a distance per physics step, e.g. 0.1 at 50 steps per second
 						// gives 5 units per second.
 						transform.position = Vector3.MoveTowards (transform.position, s1.position, step);

@@ -12,6 +12,7 @@ public class fallowplayer1 : MonoBehaviour
 
 
 	private Transform s1;
+	private PolygonCollider2D myCollider;
 
 
 
@@ -29,11 +30,13 @@ public class fallowplayer1 : MonoBehaviour
 		StartCoroutine (DelaySomething123 ());
 		isfallow = 0;
 		amin = GetComponent<Animator> ();
+		myCollider = GetComponent<PolygonCollider2D> ();
 	}
 	
 	void FixedUpdate () {
 		
-		if (isfallow == 1) {
+		// Until s1 is found the item waits in place.
+		if (isfallow == 1 && s1 != null) {
 			// step is a distance per physics step, not per second.
 			transform.position = Vector3.MoveTowards (transform.position, s1.position, step);
 		}
@@ -58,6 +61,9 @@ public class fallowplayer1 : MonoBehaviour
 	public IEnumerator DelaySomething1()
 	{
 		mysoure.PlayOneShot (myclip);
+		
+		// Turning the collider off keeps a second touch from counting twice.
+		myCollider.enabled = !myCollider.enabled;
 		
 		yield return new WaitForSeconds (0.5f);
 		

@@ -32,10 +32,10 @@ public class totalstarcounter : MonoBehaviour {
 	level46score, level47score, level48score, level49score, level50score;
 	// Use this for initialization
 	void Start () {
-		// w5 is not deactivated here, only later in FixedUpdate when its threshold is met.
-		w2.SetActive (false);
-		w3.SetActive (false);
-		w4.SetActive (false);
+		// w2..w4 start shown; FixedUpdate deactivates each, and w5, when its threshold is met.
+		w2.SetActive (true);
+		w3.SetActive (true);
+		w4.SetActive (true);
 		// "sc" is reset before counting so a total from an earlier visit is never carried over. If
 		// no level earns a star, it stays 0.
 		PlayerPrefs.SetInt ("sc", 0);

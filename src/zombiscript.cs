@@ -85,6 +85,11 @@ public class zombiscript : MonoBehaviour
     }
     void OnCollisionEnter2D(Collision2D col)
     {
+        // A touch before DelaySomething123 has looked the player up takes it from the contact.
+        if (col.gameObject.tag == "p")
+        {
+            playerbody = col.gameObject.GetComponent<Rigidbody2D>();
+        }
         if (col.gameObject.tag == "p" && myjumpc == 0)//进入动画姿态
         {
             // Only the push stops. mu or mn stays set, so the body keeps turning 0.9 degrees per

@@ -36,8 +36,8 @@ public class zombiscript1 : MonoBehaviour
         mybody = GetComponent<Rigidbody2D>();
         myCollider = GetComponent<PolygonCollider2D>();
         zombietrans = GetComponent<Transform>();
-        // mycontroller, playerbody and playertrans are set one second after Start. Contact before
-        // then finds them unset.
+        // mycontroller, playerbody and playertrans are set one second after Start; a contact before
+        // then brings them.
         StartCoroutine(DelaySomething2());
     }
     void FixedUpdate()
@@ -72,6 +72,15 @@ public class zombiscript1 : MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D col)
     {
+        // A touch before DelaySomething2 has looked the player up takes it from the contact.
+        if (col.gameObject.tag == "p")
+        {
+            player = col.gameObject;
+            mycontroller = player.GetComponent<PlatformerCharacter2D>();
+            playerbody = player.GetComponent<Rigidbody2D>();
+            playertrans = player.GetComponent<Transform>();
+        }
+
         if (col.gameObject.tag == "p" && mycontroller.isgrounded == false)
         {
             mu = false;

@@ -33,6 +33,8 @@ public class zomhead : MonoBehaviour
     public int myjumpc;
 
     public GameObject orgzom;
+    // The head is stomped once; a second touch before its removal counts nothing.
+    private bool fristtime = true;
 
     // Use this for initialization
     void Start()
@@ -130,8 +132,9 @@ public class zomhead : MonoBehaviour
 
             if (col.gameObject.tag == "p" && myjumpc == 0)
             {
-                if (mylagcounter >= 6 || bombcounter1>=6)
+                if (fristtime && (mylagcounter >= 6 || bombcounter1>=6))
                 {
+                    fristtime = false;
 
                     moveforce = 0;
                     mystoprotation = 0;

@@ -270,7 +270,11 @@ public class BallTests : GameTest
         Assert.Equal(4, Pref("totallives"));
         Assert.Equal(6, Pstate(ball));
         Assert.False(ball.cemra.GetComponent<CameraFollow>().enabled);
-        Engine.Run(2);
+        Hit(ball, zombie.transform);
+        Assert.Equal(4, Pref("totallives"));
+        Engine.Run(0.7f);
+        Assert.Equal(6, Pstate(ball));
+        Engine.Run(1.3f);
         Assert.Equal("same", SceneManager.GetActiveScene().name);
     }
 

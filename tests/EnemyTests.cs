@@ -72,6 +72,26 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
+    public void J17_StompBeforeTheZombieLooksUpTheBallStillCounts()
+    {
+        Rigidbody2D ball = Ball();
+        var z1 = Script<fallowbomby1>("zom");
+        z1.orgzom = z1.gameObject;
+        z1.myfallow = Script<fallowplayer1>();
+        var z2 = Script<fallowbomby2>("zom");
+        z2.orgzom = z2.gameObject;
+        z2.myfallow = Script<fallowplayer>();
+        Engine.Step();
+        Hit(z1, ball);
+        Engine.Step();
+        Hit(z2, ball);
+        Assert.Equal(2, Pref("star"));
+        Assert.Equal(2 * 3550 * 0.02f, ball.velocity.y, 4);
+        Engine.Run(0.7f);
+        Assert.True(z1 == null && z2 == null);
+    }
+
+    [Fact]
     public void J18_ZombieReadingTheBallIsStompedFromTheAir()
     {
         PlatformerCharacter2D ball = Level();
@@ -145,11 +165,14 @@ public class EnemyTests : GameTest
         Engine.Run(1.5f);
         Assert.Equal(vx, body.velocity.x);
         Assert.Equal(400 * 0.02f, body.velocity.y, 4);
+        Enter(z, Program.Make("centre", "center").transform);
         Engine.Run(1);
         GameObject[] drops = GameObject.FindGameObjectsWithTag("t");
         Assert.Equal(4, drops.Length);
         Assert.Equal(7, drops[3].transform.position.x);
-        Engine.Run(2.6f);
+        Engine.Run(0.1f);
+        Enter(z, Program.Make("centre", "center").transform);
+        Engine.Run(2.5f);
         Assert.Equal(6, GameObject.FindGameObjectsWithTag("t").Length);
     }
 
@@ -195,6 +218,7 @@ public class EnemyTests : GameTest
         head.t3 = Program.Make("t3");
         PlayerPrefs.SetInt("mylagcounter", 6);
         Engine.Step();
+        Hit(head, ball.transform);
         Hit(head, ball.transform);
         Assert.Equal(1, Pref("star"));
         Assert.Equal(1, head.amin.GetInteger("bl1"));

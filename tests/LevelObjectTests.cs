@@ -37,10 +37,18 @@ public class LevelObjectTests : GameTest
         zone.myfallow = Script<fallowplayer>();
         var red = Script<fallowplayer1>();
         red.myclip = new AudioClip();
-        Engine.Run(2.02f);
+        var errors = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Error;
+        System.Console.SetError(errors);
+        Engine.Step();
         Enter(zone, ball.transform);
         Assert.Equal(1, zone.myfallow.isfallow);
+        Engine.Run(2.02f);
+        System.Console.SetError(console);
+        Assert.Equal("", errors.ToString());
         Enter(red, Program.Make("rr", "rr").transform);
+        Enter(red, ball.transform);
+        Assert.Single(red.GetComponent<AudioSource>().played);
         Assert.Equal(1, red.GetComponent<Animator>().GetInteger("rstate"));
         Engine.Run(0.5f);
         Assert.Equal(1, Pref("star"));
@@ -244,6 +252,12 @@ public class LevelObjectTests : GameTest
         Script<destorynew>();
         Engine.Step(2);
         Assert.True(keeper == null && keeper3 == null);
+
+        Application.LoadLevel("again");
+        Engine.Step();
+        GameObject[] again = { Keeper<donot>(), Keeper<donot1>(), Keeper<donot2>(), Keeper<donot3>() };
+        Engine.Step(2);
+        Assert.DoesNotContain(again, o => o == null);
     }
 
     [Fact]

@@ -249,8 +249,7 @@ public class MenuTests : GameTest
         Engine.Step();
         Assert.Equal(6, Pref("sc"));
         Assert.Equal("6", t.starcounter.text);
-        Assert.False(t.w2.activeSelf || t.w3.activeSelf || t.w4.activeSelf);
-        Assert.True(t.w5.activeSelf);
+        Assert.True(t.w2.activeSelf && t.w3.activeSelf && t.w4.activeSelf && t.w5.activeSelf);
     }
 
     [Fact]
@@ -270,6 +269,7 @@ public class MenuTests : GameTest
         var t = LevelSelect();
         Engine.Step();
         Assert.Equal(37 * 3, Pref("sc"));
+        Assert.False(t.w2.activeSelf || t.w3.activeSelf || t.w4.activeSelf);
         Assert.True(t.w5.activeSelf);
         PlayerPrefs.SetInt("level48score", 5);
         t = LevelSelect();

@@ -235,7 +235,10 @@ namespace UnityStandardAssets.Copy._2D
 					stopit =0;
 					movespeed1 = 0f;
 					m_JumpForce = 0f;
-					totallives = totallives - 1;
+					if(fristtime)
+					{totallives = totallives - 1;
+					}
+					fristtime =false;
 					PlayerPrefs.SetInt("totallives",totallives);
 					amin.SetInteger("pstate",6);
 					StartCoroutine(DelaySomething3());
@@ -265,7 +268,10 @@ namespace UnityStandardAssets.Copy._2D
 					stopit =0;
 					movespeed1 = 0f;
 					m_JumpForce = 0f;
-					totallives = totallives - 1;
+					if(fristtime)
+					{totallives = totallives - 1;
+					}
+					fristtime =false;
 					PlayerPrefs.SetInt("totallives",totallives);
 					amin.SetInteger("pstate",6);
 					StartCoroutine(DelaySomething3());
@@ -418,10 +424,13 @@ namespace UnityStandardAssets.Copy._2D
 		public System.Collections.IEnumerator DelaySomething2(){
 			
 			yield return new WaitForSeconds (0.6f);
-			amin.SetInteger("pstate",3);
-			movespeed1 = 130f;
-			m_MaxSpeed = 80f;
-			m_JumpForce = 3000f;
+			// A ball that died meanwhile (stopit 0) stays down.
+			if (stopit == 1) {
+				amin.SetInteger("pstate",3);
+				movespeed1 = 130f;
+				m_MaxSpeed = 80f;
+				m_JumpForce = 3000f;
+			}
 		}	
 
 

@@ -70,8 +70,8 @@ namespace UnityStandardAssets.Copy._2D
 			
 			zombietrans = GetComponent<Transform>();
 			
-			// Player references are fetched after a 1 second delay, so collisions before then find
-			// them null.
+			// Player references are fetched after a 1 second delay; a collision before then brings
+			// them.
 			StartCoroutine (DelaySomething2 ());
 			
 		}
@@ -168,6 +168,14 @@ namespace UnityStandardAssets.Copy._2D
 		
 		{
 			
+			// A touch before DelaySomething2 has looked the player up takes it from the contact.
+			if (col.gameObject.tag == "p")
+			{
+				player = col.gameObject;
+				playerbody = player.GetComponent<Rigidbody2D>();
+				playertrans = player.GetComponent<Transform>();
+				mycontroller = player.GetComponent<PlatformerCharacter2D>();
+			}
 			
 			// A player in the air is a stomp: bounce up 3550, add one star and start the death
 			// sequence.

@@ -84,8 +84,7 @@ namespace UnityStandardAssets.Copy._2D
             mybody = GetComponent<Rigidbody2D>();
             stopit = 1;
             zombietrans = GetComponent<Transform>();
-            // The player is looked up one second later. Until then mycontroller and playerbody are
-            // unset, and the collision handler cannot use them.
+            // The player is looked up one second later; a collision before then brings it.
             StartCoroutine(DelaySomething33());
         }
         void FixedUpdate()
@@ -236,6 +235,14 @@ namespace UnityStandardAssets.Copy._2D
         }
         void OnCollisionEnter2D(Collision2D col)
         {  
+            // A touch before DelaySomething33 has looked the player up takes it from the contact.
+            if (col.gameObject.tag == "p")
+            {
+                player = col.gameObject;
+                mycontroller = player.GetComponent<PlatformerCharacter2D>();
+                playerbody = player.GetComponent<Rigidbody2D>();
+                playertrans = player.GetComponent<Transform>();
+            }
             //当主角直接跳到僵尸的上面，主角反弹上去，而不是僵尸不见了。
             if (col.gameObject.tag == "p" && mycontroller.isgrounded == false&&stopit==1)
             {                   

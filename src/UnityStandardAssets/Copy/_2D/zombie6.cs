@@ -63,7 +63,8 @@ namespace UnityStandardAssets.Copy._2D
             
             
 
-            // The player references stay unset until this coroutine's 0.5 s wait ends.
+            // The player references are set when this coroutine's 0.5 s wait ends, or by a contact
+            // before then.
             StartCoroutine(DelaySomething3());
 
         }
@@ -91,8 +92,8 @@ namespace UnityStandardAssets.Copy._2D
 
             if (mn == true && moveforce > 0)
             {
-                mybody.AddForce(Vector2.left * moveforce * tscale *rot);
-                transform.Rotate(-Vector3.back * 0.9f * tscale);
+                mybody.AddForce(Vector2.left * moveforce * tscale);
+                transform.Rotate(-Vector3.back * 0.9f * tscale * rot);
             }
         }
 
@@ -121,10 +122,11 @@ namespace UnityStandardAssets.Copy._2D
 
             if (col1.gameObject.tag == "center")
             {
-                // centerdectection stops a second "center" entry from restarting the cycle. The
+                // centerdectection stops a second "center" entry from starting another cycle. The
                 // "l" and "r" markers re-arm it.
                 if (centerdectection == true)
                 {
+                    centerdectection = false;
                     mn = false;
                     mu = false;
 
@@ -145,6 +147,14 @@ namespace UnityStandardAssets.Copy._2D
         }
         void OnCollisionEnter2D(Collision2D col)
         {
+            // A touch before DelaySomething3 has looked the player up takes it from the contact.
+            if (col.gameObject.tag == "p")
+            {
+                player = col.gameObject;
+                playerbody = player.GetComponent<Rigidbody2D>();
+                playertrans = player.GetComponent<Transform>();
+                mycontroller = player.GetComponent<PlatformerCharacter2D>();
+            }
 
             if (col.gameObject.tag == "p" && !mycontroller.isgrounded)
             {
@@ -231,7 +241,6 @@ namespace UnityStandardAssets.Copy._2D
             stime = true;
 
             yield return new WaitForSeconds(0.01f);
-            centerdectection = true;
             // Starts a fresh copy of this coroutine, so the cycle repeats about every 2.52 s (1.5
             // + 1 + 0.01 + 0.01) until the object is destroyed.
             StartCoroutine(DelaySomething2());

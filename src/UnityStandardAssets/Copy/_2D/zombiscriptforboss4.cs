@@ -127,7 +127,14 @@ namespace UnityStandardAssets.Copy._2D
 
         void OnCollisionEnter2D(Collision2D col)
         {
-
+            // A touch before DelaySomething2 has looked the player up takes it from the contact.
+            if (col.gameObject.tag == "p")
+            {
+                player = col.gameObject;
+                mycontroller = player.GetComponent<PlatformerCharacter2D>();
+                playerbody = player.GetComponent<Rigidbody2D>();
+                playertrans = player.GetComponent<Transform>();
+            }
             
             // Airborne contact counts as a stomp: a bounce, one star, one more on the mylagcounter
             // key, then removal.
