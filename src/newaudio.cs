@@ -14,7 +14,7 @@ public class newaudio : MonoBehaviour {
 
 		if (a == 0) {
 			
-			audio = (GameObject)Instantiate (audio);
+			audio = Instantiate (audio);
 		}
 
 		

@@ -12,7 +12,7 @@ public class newaudio1 : MonoBehaviour {
 		
 		if (a == 0) {
 			
-			audio = (GameObject)Instantiate (Resources.Load ("audios1")) as GameObject ;
+			audio = Instantiate (Resources.Load ("audios1")) as GameObject ;
 		}
 
 	}

@@ -14,7 +14,7 @@ public class newaudio2 : MonoBehaviour {
 		
 		if (a == 0) {
 			
-			audio = ( GameObject)Instantiate (Resources.Load ("audios2")) as GameObject ;
+			audio = Instantiate (Resources.Load ("audios2")) as GameObject ;
 		}
 	}
 	

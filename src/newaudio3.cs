@@ -14,7 +14,7 @@ public class newaudio3 : MonoBehaviour {
 		
 		if (a == 0) {
 			
-			audio = (GameObject)Instantiate (Resources.Load ("audios3")) as GameObject ;
+			audio = Instantiate (Resources.Load ("audios3")) as GameObject ;
 		}
 
 

@@ -8,7 +8,7 @@ public class prefins : MonoBehaviour {
 	{
 
 		// Loads the "level1" prefab from Resources each time this starts.
-		level1 = (GameObject)Instantiate (Resources.Load ("level1")) as GameObject;
+		level1 = Instantiate (Resources.Load ("level1")) as GameObject;
 
 
 	}

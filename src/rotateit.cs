@@ -36,13 +36,13 @@ public class rotateit : MonoBehaviour {
 		if (col.gameObject.tag == "l") 
 		{
 
-			value=(int)1;
+			value=1;
 		}
 
 		if (col.gameObject.tag == "r") 
 		{
 
-			value=(int)2;
+			value=2;
 		}
 
 	}

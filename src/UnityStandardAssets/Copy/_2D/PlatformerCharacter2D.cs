@@ -172,7 +172,7 @@ namespace UnityStandardAssets.Copy._2D
 		public void Move(float move, bool jump)
 		{
 			if ( !jump && isgrounded) {
-				transform.Rotate(-Vector3.forward * move *stopit* (float)0.09); 
+				transform.Rotate(-Vector3.forward * move *stopit* 0.09f); 
 				m_Rigidbody2D.AddForce(new Vector2((move * stopit )* movespeed1, 0F));
 			}
 			

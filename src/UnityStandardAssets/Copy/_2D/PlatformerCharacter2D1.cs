@@ -128,7 +128,7 @@ namespace UnityStandardAssets.Copy._2D
         {
 
 			if ( !jump && isgrounded) {
-				transform.Rotate(-Vector3.forward * move *stopit* (float)0.09); 
+				transform.Rotate(-Vector3.forward * move *stopit* 0.09f); 
 				m_Rigidbody2D.AddForce(new Vector2((move * stopit )* movespeed1, 0F));
 			}
 			// Air control is always on here, with no start-up delay.
@@ -218,7 +218,7 @@ namespace UnityStandardAssets.Copy._2D
 			if (col.gameObject.tag=="zom" && isgrounded == true  && leftforce ==true)
 			{
 				if(lives>0){
-					m_Rigidbody2D.AddForce((Vector2) new Vector3(-2700f,2300f,0f));
+					m_Rigidbody2D.AddForce(new Vector3(-2700f,2300f,0f));
 					lives = lives -1;
 					amin.SetInteger("pstate",2);
 					movespeed1 = 0f;
@@ -252,7 +252,7 @@ namespace UnityStandardAssets.Copy._2D
 			if (col.gameObject.tag=="zom"  && isgrounded == true && rightforce ==true)
 			{
 				if(lives>0){
-					m_Rigidbody2D.AddForce((Vector2) new Vector3(2700f,2300f,0f));
+					m_Rigidbody2D.AddForce(new Vector3(2700f,2300f,0f));
 					lives = lives -1;
 					
 					amin.SetInteger("pstate",2);

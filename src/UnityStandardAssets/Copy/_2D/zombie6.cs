@@ -223,8 +223,8 @@ namespace UnityStandardAssets.Copy._2D
             if (ftime == true)
             {
                 // t1 and t2 now refer to the clones, so later cycles copy those clones.
-                t2= (GameObject)Instantiate(t2);
-                t1= (GameObject)Instantiate(t1);
+                t2= Instantiate(t2);
+                t1= Instantiate(t1);
                 t1.transform.position = myt.position;
                 t2.transform.position = myt.position;
 
