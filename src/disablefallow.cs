@@ -7,17 +7,17 @@ using UnityStandardAssets.Copy._2D;
 /// </summary>
 public class disablefallow : MonoBehaviour {
 
-    private GameObject Object1;
+    private GameObject maincamera;
  
 	void Start () {
-        Object1 = GameObject.FindGameObjectsWithTag("MainCamera")[0];
+        maincamera = GameObject.FindGameObjectsWithTag("MainCamera")[0];
     }
 
     void OnTriggerEnter2D(Collider2D col) //挪动摄像机不跟踪玩家
     {
         if (col.gameObject.tag == "p")
         {
-            Object1.GetComponent<CameraFollow>().enabled = false;
+            maincamera.GetComponent<CameraFollow>().enabled = false;
         }
     }
 

@@ -2,11 +2,11 @@ using UnityEngine;
 using UnityStandardAssets.Copy._2D;
 
 public class enblefallow : MonoBehaviour {
-    private GameObject Object1;
+    private GameObject maincamera;
 
     void Start()
     {
-        Object1 = GameObject.FindGameObjectsWithTag("MainCamera")[0];
+        maincamera = GameObject.FindGameObjectsWithTag("MainCamera")[0];
     }
 
     void OnTriggerEnter2D(Collider2D col)
@@ -14,7 +14,7 @@ public class enblefallow : MonoBehaviour {
         if (col.gameObject.tag == "p")
         {
             // Turns following back on. Entering again leaves it on.
-            Object1.GetComponent<CameraFollow>().enabled = true;
+            maincamera.GetComponent<CameraFollow>().enabled = true;
         }
     }
 

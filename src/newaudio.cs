@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class newaudio : MonoBehaviour {
 
-	int a;
+	int ins;
 	public GameObject audio;
 
 
@@ -10,9 +10,9 @@ public class newaudio : MonoBehaviour {
 
 		// Plays the sound only while the saved "ins" flag is 0; an unset key reads as 0, so a
 		// fresh install plays it.
-		a = PlayerPrefs.GetInt ("ins");
+		ins = PlayerPrefs.GetInt ("ins");
 
-		if (a == 0) {
+		if (ins == 0) {
 			
 			audio = Instantiate (audio);
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class newaudio2 : MonoBehaviour {
 
-	int a;
+	int ins2;
 	GameObject audio;
 
 
@@ -10,9 +10,9 @@ public class newaudio2 : MonoBehaviour {
 		
 		// The sound plays only while "ins2" is 0, which is also what a key that was never saved
 		// reads as.
-		a = PlayerPrefs.GetInt ("ins2");
+		ins2 = PlayerPrefs.GetInt ("ins2");
 		
-		if (a == 0) {
+		if (ins2 == 0) {
 			
 			audio = Instantiate (Resources.Load ("audios2")) as GameObject ;
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class newaudio3 : MonoBehaviour {
 
-	int a;
+	int ins3;
 	GameObject audio;
 
 
@@ -10,9 +10,9 @@ public class newaudio3 : MonoBehaviour {
 		
 		// The sound plays only while "ins3" is 0, which is also what a key that was never saved
 		// reads as.
-		a = PlayerPrefs.GetInt ("ins3");
+		ins3 = PlayerPrefs.GetInt ("ins3");
 		
-		if (a == 0) {
+		if (ins3 == 0) {
 			
 			audio = Instantiate (Resources.Load ("audios3")) as GameObject ;
 		}
