@@ -9,7 +9,7 @@ namespace UnityEngine
         /// <summary>HOST: the sum of the forces added, each times one 0.02 s step (mass 1).</summary>
         public Vector2 velocity;
 
-        public void AddForce(Vector2 force) => velocity = velocity + force * 0.02f;
+        public void AddForce(Vector2 force) => velocity = velocity + force * Engine.FrameTime;
     }
 
     public class Collider2D : Behaviour { }

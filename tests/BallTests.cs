@@ -38,11 +38,11 @@ public class BallTests : GameTest
         Input.SetAxis("Horizontal", 1);
         Engine.Step();
         Assert.Equal(-0.09f, ball.transform.eulerAngles.z, 4);
-        Assert.Equal(130 * 0.02f, Velocity(ball).x, 4);
+        Assert.Equal(130 * Engine.FrameTime, Velocity(ball).x, 4);
 
         Input.PressButton("Jump");
         Engine.Step(2);
-        Assert.Equal(3000 * 0.02f, Velocity(ball).y, 4);
+        Assert.Equal(3000 * Engine.FrameTime, Velocity(ball).y, 4);
         Assert.Equal(new[] { ball.myclip }, ball.GetComponent<AudioSource>().played);
 
         Engine.Contact("OnCollisionExit2D", ball.gameObject, Program.ground);
@@ -50,7 +50,7 @@ public class BallTests : GameTest
         float turn = ball.transform.eulerAngles.z, vx = Velocity(ball).x;
         Engine.Step();
         Assert.Equal(turn - 4, ball.transform.eulerAngles.z, 4);
-        Assert.Equal(vx + 80 * 0.02f, Velocity(ball).x, 4);
+        Assert.Equal(vx + 80 * Engine.FrameTime, Velocity(ball).x, 4);
     }
 
     [Fact]
@@ -69,12 +69,12 @@ public class BallTests : GameTest
         Input.SetAxis("Horizontal", 1);
         Engine.Step();
         Assert.Equal(-4, ball.transform.eulerAngles.z, 4);
-        Assert.Equal(10 * 0.02f, Velocity(ball).x, 4);
+        Assert.Equal(10 * Engine.FrameTime, Velocity(ball).x, 4);
 
         Hit(ball, Program.Make("ground", "g").transform);
         Input.PressButton("Jump");
         Engine.Step(2);
-        Assert.Equal(400 * 0.02f, Velocity(ball).y, 4);
+        Assert.Equal(400 * Engine.FrameTime, Velocity(ball).y, 4);
     }
 
     [Fact]
@@ -160,7 +160,7 @@ public class BallTests : GameTest
         Assert.Equal(3, Pstate(ball));
         Assert.Equal(0, Velocity(ball).x);
         Engine.Step();
-        Assert.Equal(130 * 0.02f, Velocity(ball).x, 4);
+        Assert.Equal(130 * Engine.FrameTime, Velocity(ball).x, 4);
     }
 
     [Fact]
@@ -287,10 +287,10 @@ public class BallTests : GameTest
         Engine.Step(2);
         Input.PressButton("Jump");
         Engine.Step(2);
-        Assert.Equal(400 * 0.02f, Velocity(ball).y, 4);
+        Assert.Equal(400 * Engine.FrameTime, Velocity(ball).y, 4);
 
         Hit(ball, Program.Make("zombie", "zom").transform);
-        Assert.Equal(400 * 0.02f + 3200 * 0.02f, Velocity(ball).y, 4);
+        Assert.Equal(400 * Engine.FrameTime + 3200 * Engine.FrameTime, Velocity(ball).y, 4);
         Engine.Step();
         Assert.Equal(3, Pref("life1"));
     }

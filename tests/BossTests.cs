@@ -49,7 +49,7 @@ public class BossTests : GameTest
         Assert.Equal(1, b.forboss1script.amin.GetInteger("rgoff"));
 
         Hit(b, ball);
-        Assert.Equal(5000 * 0.02f, ball.velocity.y, 4);
+        Assert.Equal(5000 * Engine.FrameTime, ball.velocity.y, 4);
         Assert.Equal(1, Pref("star"));
         Engine.Step();
         Assert.False(b.f6.activeSelf);
@@ -100,7 +100,7 @@ public class BossTests : GameTest
         hand.shand = Program.Make("hand");
         Engine.Run(1.1f);
         for (int stomp = 1; stomp <= 5; stomp++) Hit(b, ball);
-        Assert.Equal(5 * 3550 * 0.02f, ball.velocity.y, 2);
+        Assert.Equal(5 * 3550 * Engine.FrameTime, ball.velocity.y, 2);
         Engine.Step();
         Assert.Equal(1, hand.GetComponent<Animator>().GetInteger("hand"));
         Engine.Run(1);

@@ -28,7 +28,7 @@ public class EnemyTests : GameTest
         Assert.True(body.velocity.x < vx);
 
         Hit(z, ball);
-        Assert.Equal(3500 * 0.02f, ball.velocity.y, 4);
+        Assert.Equal(3500 * Engine.FrameTime, ball.velocity.y, 4);
         Assert.Equal(1, Pref("star"));
         Assert.Equal(1, z.GetComponent<Animator>().GetInteger("state"));
         Engine.Run(0.3f);
@@ -62,7 +62,7 @@ public class EnemyTests : GameTest
         z.myfallow = Script<fallowplayer>();
         Engine.Run(2.1f);
         Hit(z, ball);
-        Assert.Equal(3550 * 0.02f, ball.velocity.y, 4);
+        Assert.Equal(3550 * Engine.FrameTime, ball.velocity.y, 4);
         Assert.Equal(1, Pref("star"));
         Engine.Run(0.68f);
         Assert.Equal(0, z.myfallow.isfallow);
@@ -86,7 +86,7 @@ public class EnemyTests : GameTest
         Engine.Step();
         Hit(z2, ball);
         Assert.Equal(2, Pref("star"));
-        Assert.Equal(2 * 3550 * 0.02f, ball.velocity.y, 4);
+        Assert.Equal(2 * 3550 * Engine.FrameTime, ball.velocity.y, 4);
         Engine.Run(0.7f);
         Assert.True(z1 == null && z2 == null);
     }
@@ -98,7 +98,7 @@ public class EnemyTests : GameTest
         Engine.Run(1.1f);
         Hit(ball, Program.zombie.transform);
         Assert.Equal(1, Pref("star"));
-        Assert.Equal(3550 * 0.02f, ball.GetComponent<Rigidbody2D>().velocity.y, 4);
+        Assert.Equal(3550 * Engine.FrameTime, ball.GetComponent<Rigidbody2D>().velocity.y, 4);
         Engine.Run(1);
         Assert.True(Program.zombie == null);
     }
@@ -164,7 +164,7 @@ public class EnemyTests : GameTest
         float vx = body.velocity.x;
         Engine.Run(1.5f);
         Assert.Equal(vx, body.velocity.x);
-        Assert.Equal(400 * 0.02f, body.velocity.y, 4);
+        Assert.Equal(400 * Engine.FrameTime, body.velocity.y, 4);
         Enter(z, Program.Make("centre", "center").transform);
         Engine.Run(1);
         GameObject[] drops = GameObject.FindGameObjectsWithTag("t");

@@ -195,7 +195,7 @@ public class LevelObjectTests : GameTest
         Enter(spin, Program.Make("l", "l").transform);
         Engine.Step(11);
         Assert.Equal(-22, spin.transform.eulerAngles.z, 4);
-        Assert.Equal(new Vector2(-10 * 0.02f, 11 * 50 * 0.02f), push.GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal(new Vector2(-10 * Engine.FrameTime, 11 * 50 * Engine.FrameTime), push.GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(3, left.transform.position.x);
         Assert.Equal(3, text.transform.position.x);
 
@@ -203,7 +203,7 @@ public class LevelObjectTests : GameTest
         Enter(push, Program.Make("rb", "rb").transform);
         Engine.Step();
         Assert.Equal(-20, spin.transform.eulerAngles.z, 4);
-        Assert.Equal(10 * 50 * 0.02f, push.GetComponent<Rigidbody2D>().velocity.y, 4);
+        Assert.Equal(10 * 50 * Engine.FrameTime, push.GetComponent<Rigidbody2D>().velocity.y, 4);
 
         GameObject ball = Program.Make("ball", "p");
         Enter(left, ball.transform);
