@@ -31,7 +31,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J10_SteeringOnTheGroundAndInTheAir()
+    public void SteeringOnTheGroundAndInTheAir()
     {
         PlatformerCharacter2D ball = Level();
         Hit(ball, Program.ground.transform);
@@ -54,7 +54,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J10_NoAirSteeringInTheFirstSecond()
+    public void NoAirSteeringInTheFirstSecond()
     {
         PlatformerCharacter2D ball = Level();
         Input.SetAxis("Horizontal", 1);
@@ -63,7 +63,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J10_SecondBallSteersInTheAirAtOnce()
+    public void SecondBallSteersInTheAirAtOnce()
     {
         PlatformerCharacter2D1 ball = Ball1();
         Input.SetAxis("Horizontal", 1);
@@ -78,7 +78,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J11_HeartsStarBarAndDeath()
+    public void HeartsStarBarAndDeath()
     {
         PlayerPrefs.SetInt("star", 9);
         PlatformerCharacter2D ball = Level();
@@ -111,7 +111,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J11_Mistake_NoLivesLeftGoesToTheMenu()
+    public void NoLivesLeftGoesToTheMenu()
     {
         Level(0);
         Engine.Step();
@@ -119,7 +119,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J12_HazardKillsTheBall()
+    public void HazardKillsTheBall()
     {
         PlatformerCharacter2D ball = Level();
         Hit(ball, Program.hazard.transform);
@@ -138,7 +138,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J12_NoInterstitialWhenTheLastButOneLifeGoes()
+    public void NoInterstitialWhenTheLastButOneLifeGoes()
     {
         PlatformerCharacter2D ball = Level(2);
         Hit(ball, Program.Make("bomb", "bomb").transform);
@@ -148,7 +148,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J13_GroundedZombieHitStaggersTheBall()
+    public void GroundedZombieHitStaggersTheBall()
     {
         PlatformerCharacter2D ball = Level();
         Hit(ball, Program.ground.transform);
@@ -164,7 +164,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J13_LastHeartDiesAndAnAirborneTouchOnlyFlinches()
+    public void LastHeartDiesAndAnAirborneTouchOnlyFlinches()
     {
         PlatformerCharacter2D ball = Level();
         GameObject zombie = Program.Make("zombie", "zom");
@@ -182,7 +182,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J14_CheckpointSavedAndRestoredOnReload()
+    public void CheckpointSavedAndRestoredOnReload()
     {
         PlatformerCharacter2D ball = Level();
         PlayerPrefs.SetInt("star", 2);
@@ -206,7 +206,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J14_Mistake_NoHeartsSavesNoCheckpoint()
+    public void NoHeartsSavesNoCheckpoint()
     {
         PlatformerCharacter2D ball = Level();
         PlayerPrefs.SetInt("life1", 0);
@@ -217,7 +217,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J14_FlagsRaiseOnTouchOrForTheirSavedCheckpoint()
+    public void FlagsRaiseOnTouchOrForTheirSavedCheckpoint()
     {
         PlayerPrefs.SetInt("checkpointvalue", 2);
         var flag = Script<myflag>();
@@ -235,7 +235,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J15_SecondBallPublishesItsStateAndIsKnockedBack()
+    public void SecondBallPublishesItsStateAndIsKnockedBack()
     {
         PlatformerCharacter2D1 ball = Ball1();
         Assert.Equal(3, Pref("life1"));
@@ -258,7 +258,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J15_SecondBallDiesOnItsLastHeart()
+    public void SecondBallDiesOnItsLastHeart()
     {
         PlatformerCharacter2D1 ball = Ball1();
         GameObject zombie = Program.Make("zombie", "zom");
@@ -279,7 +279,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J15_ExtraJumpAfterAgAndBounceOffAZombieInTheAir()
+    public void ExtraJumpAfterAgAndBounceOffAZombieInTheAir()
     {
         PlatformerCharacter2D1 ball = Ball1();
         Hit(ball, Program.Make("booster", "ag").transform);
@@ -296,7 +296,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J15_SecondBallSavesCheckpointsAndDiesOnHazards()
+    public void SecondBallSavesCheckpointsAndDiesOnHazards()
     {
         PlatformerCharacter2D1 ball = Ball1();
         PlayerPrefs.SetInt("star", 3);
@@ -310,7 +310,7 @@ public class BallTests : GameTest
     }
 
     [Fact]
-    public void J16_CameraFollowsUntilADisableZone()
+    public void CameraFollowsUntilADisableZone()
     {
         PlatformerCharacter2D ball = Level();
         var off = Script<disablefallow>();

@@ -35,7 +35,7 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void J21_BossOneFallsToSixStompsWithBothLampsOff()
+    public void BossOneFallsToSixStompsWithBothLampsOff()
     {
         Rigidbody2D ball = Ball();
         boss1 b = Boss1(ball, out redoff red, out greenoff green);
@@ -73,7 +73,7 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void J21_Mistake_StompWithALampOnCostsAHeart()
+    public void StompWithALampOnCostsAHeart()
     {
         Rigidbody2D ball = Ball();
         boss1 b = Boss1(ball, out redoff red, out _);
@@ -88,7 +88,7 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void J22_BossTwoFallsToSixStomps()
+    public void BossTwoFallsToSixStomps()
     {
         Rigidbody2D ball = Ball();
         var b = Script<boss2>();
@@ -118,7 +118,7 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void J22_GroundedHitCostsAHeart()
+    public void GroundedHitCostsAHeart()
     {
         Rigidbody2D ball = Ball();
         var b = Script<boss2>();
@@ -164,7 +164,7 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void J23_BossThreeDropsLogsOnOddCountsAndFallsAfterTwelve()
+    public void BossThreeDropsLogsOnOddCountsAndFallsAfterTwelve()
     {
         PlatformerCharacter2D ball = Level();
         boss3 b = Boss3();
@@ -203,7 +203,7 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void J23_HitWhileStoppedCostsAHeart()
+    public void HitWhileStoppedCostsAHeart()
     {
         PlatformerCharacter2D ball = Level();
         boss3 b = Boss3();

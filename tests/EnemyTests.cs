@@ -14,7 +14,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J17_ZombieRollsTurnsAndIsStomped()
+    public void ZombieRollsTurnsAndIsStomped()
     {
         Rigidbody2D ball = Ball();
         zombiscript z = Zombie();
@@ -39,7 +39,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J17_GroundedBallLosesAHeartAndIsPushedBySideFlag()
+    public void GroundedBallLosesAHeartAndIsPushedBySideFlag()
     {
         Rigidbody2D ball = Ball();
         zombiscript z = Zombie();
@@ -54,7 +54,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J17_StompedZombieSendsItsStarChasing()
+    public void StompedZombieSendsItsStarChasing()
     {
         Rigidbody2D ball = Ball();
         var z = Script<fallowbomby2>("zom");
@@ -72,7 +72,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J17_StompBeforeTheZombieLooksUpTheBallStillCounts()
+    public void StompBeforeTheZombieLooksUpTheBallStillCounts()
     {
         Rigidbody2D ball = Ball();
         var z1 = Script<fallowbomby1>("zom");
@@ -92,7 +92,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J18_ZombieReadingTheBallIsStompedFromTheAir()
+    public void ZombieReadingTheBallIsStompedFromTheAir()
     {
         PlatformerCharacter2D ball = Level();
         Engine.Run(1.1f);
@@ -104,7 +104,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J18_GroundedBallIsPushedAwayFromTheZombie()
+    public void GroundedBallIsPushedAwayFromTheZombie()
     {
         PlatformerCharacter2D ball = Level();
         Engine.Run(1.1f);
@@ -116,7 +116,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J18_BombZombieFreesItsDongAndArmsItsBomb()
+    public void BombZombieFreesItsDongAndArmsItsBomb()
     {
         PlatformerCharacter2D ball = Level();
         var z = Script<bombzombiescript>();
@@ -134,7 +134,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J18_BossFourZombieCountsTowardTheLag()
+    public void BossFourZombieCountsTowardTheLag()
     {
         PlatformerCharacter2D ball = Level();
         var z = Script<zombiscriptforboss4>();
@@ -149,7 +149,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J18_Zombie6StopsAtTheCentreHopsAndDrops()
+    public void Zombie6StopsAtTheCentreHopsAndDrops()
     {
         Level();
         var z = Script<zombie6>();
@@ -177,7 +177,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J19_BombGoesOffOnceWhenTouched()
+    public void BombGoesOffOnceWhenTouched()
     {
         var bomb = Script<zombiscript2>();
         bomb.myclip = new AudioClip();
@@ -192,7 +192,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J19_Mistake_UnarmedBombIgnoresTheBlock()
+    public void UnarmedBombIgnoresTheBlock()
     {
         var bomb = Script<zombiscript2>();
         Engine.Step();
@@ -208,7 +208,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J20_HeadIsStompedOnceTheLagCounterReachesSix()
+    public void HeadIsStompedOnceTheLagCounterReachesSix()
     {
         GameObject ball = Program.Make("ball", "p");
         var head = Script<zomhead>();
@@ -235,7 +235,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J20_Mistake_HeadIgnoresAStompBelowSix()
+    public void HeadIgnoresAStompBelowSix()
     {
         var head = Script<zomhead>();
         PlayerPrefs.SetInt("mylagcounter", 5);

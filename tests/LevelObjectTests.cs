@@ -9,7 +9,7 @@ public class LevelObjectTests : GameTest
     private static int Untagged() => GameObject.FindGameObjectsWithTag("Untagged").Length;
 
     [Fact]
-    public void J24_StarChasesTheBallAndCountsOnce()
+    public void StarChasesTheBallAndCountsOnce()
     {
         PlatformerCharacter2D ball = Level();
         Engine.Run(2);
@@ -30,7 +30,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J24_BlueZoneAndRedStar()
+    public void BlueZoneAndRedStar()
     {
         GameObject ball = Program.Make("ball", "p");
         var zone = Script<fallowb>();
@@ -77,7 +77,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J25_ButtonOpensTheGateWhileHeld()
+    public void ButtonOpensTheGateWhileHeld()
     {
         passvarible button = Button("box", out open gate);
         Assert.Equal(1, gate.isopen);
@@ -93,7 +93,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J25_Mistake_OtherTagsPressNoButton()
+    public void OtherTagsPressNoButton()
     {
         Button("g", out open gate);
         var button1 = Script<passvarible1>();
@@ -104,7 +104,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J25_PlayerButtonKeepsTheGateOpen()
+    public void PlayerButtonKeepsTheGateOpen()
     {
         open gate = Gate();
         var button = Script<passvarible1>();
@@ -134,7 +134,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J26_RemoversTakeTheirLinkedObject()
+    public void RemoversTakeTheirLinkedObject()
     {
         foreach (var (remover, linked, tag) in Removers())
         {
@@ -144,7 +144,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J26_Mistake_AnotherTagRemovesNothing()
+    public void AnotherTagRemovesNothing()
     {
         GameObject other = Program.Make("blue", "blue");
         foreach (var (remover, linked, _) in Removers())
@@ -155,7 +155,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J27_SpawnersSpawnOnceOnTheFirstEntry()
+    public void SpawnersSpawnOnceOnTheFirstEntry()
     {
         var coin = Script<insprf>();
         coin.insobject = Program.Make("coin", "coin");
@@ -181,7 +181,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J28_Movers()
+    public void Movers()
     {
         var spin = Script<rotateit>();
         var push = Script<updownforce>();
@@ -224,7 +224,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J29_MusicSurvivesSceneLoadsUntilDestroyed()
+    public void MusicSurvivesSceneLoadsUntilDestroyed()
     {
         GameObject keeper = Keeper<donot>(), keeper3 = Keeper<donot3>();
         Assert.Equal((1, 1), (Pref("ins"), Pref("ins3")));
@@ -261,7 +261,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J29_ExampleClassStaysOnlyWhenNotCreated()
+    public void ExampleClassStaysOnlyWhenNotCreated()
     {
         GameObject kept = Keeper<ExampleClass>();
         GameObject o = Program.Make("created", active: false);
@@ -274,7 +274,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J30_AddwaitLoadsTheMenuOneSecondLater()
+    public void AddwaitLoadsTheMenuOneSecondLater()
     {
         var wait = Script<addwait>();
         wait.menu = "menu";
@@ -286,7 +286,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J30_RestarterReloadsTheSceneForPlayerOnly()
+    public void RestarterReloadsTheSceneForPlayerOnly()
     {
         int builds = 0;
         Restarter restarter = null;
@@ -302,7 +302,7 @@ public class LevelObjectTests : GameTest
     }
 
     [Fact]
-    public void J30_SparksFadeAndTheListenSignShowsOnEntry()
+    public void SparksFadeAndTheListenSignShowsOnEntry()
     {
         var sparks = Script<spcontroller>();
         ParticleSystem particles = sparks.gameObject.AddComponent<ParticleSystem>();

@@ -20,7 +20,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J01_StartLoadsTheFirstSceneOneSecondAfterTheClick()
+    public void StartLoadsTheFirstSceneOneSecondAfterTheClick()
     {
         AudioListener.pause = true;
         UIManager2 m = Menu();
@@ -38,7 +38,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J01_MutedMenuShowsTheSoundOffIcon()
+    public void MutedMenuShowsTheSoundOffIcon()
     {
         AudioListener.volume = 0;
         UIManager2 m = Menu();
@@ -47,7 +47,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J02_SettingsPanelShowsAndHides()
+    public void SettingsPanelShowsAndHides()
     {
         UIManager2 m = Menu();
         m.settingactive();
@@ -58,7 +58,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J03_SoundSwitchTogglesVolumeAndIcons()
+    public void SoundSwitchTogglesVolumeAndIcons()
     {
         UIManager2 m = Menu();
         m.mysoundonoff();
@@ -74,7 +74,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J03_Mistake_OtherVolumeIsLeftAlone()
+    public void OtherVolumeIsLeftAlone()
     {
         UIManager2 m = Menu();
         AudioListener.volume = 0.5f;
@@ -85,7 +85,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J04_MusicAndSoundPrefs()
+    public void MusicAndSoundPrefs()
     {
         UIManager2 m = Menu();
         m.musicmute = 1;
@@ -105,7 +105,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J04_Mistake_MusicMuteTwoStoresNothing()
+    public void MusicMuteTwoStoresNothing()
     {
         UIManager2 m = Menu();
         PlayerPrefs.SetInt("mmute", 7);
@@ -115,7 +115,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J05_MenuLinks()
+    public void MenuLinks()
     {
         UIManager2 m = Menu();
         m.crediton();
@@ -131,7 +131,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J06_PauseBarPausesAndResumes()
+    public void PauseBarPausesAndResumes()
     {
         UIManager1 u = PauseBar();
         GameObject son = Program.son, pausebutton = Program.pausebutton;
@@ -161,7 +161,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J06_ToMainMenuUnpausesAndRestoresVolume()
+    public void ToMainMenuUnpausesAndRestoresVolume()
     {
         UIManager1 u = PauseBar();
         u.pauseit();
@@ -174,7 +174,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J06_RestartFromPauseClearsProgressAndReloads()
+    public void RestartFromPauseClearsProgressAndReloads()
     {
         UIManager1 u = PauseBar();
         GameObject oldBall = Program.ball.gameObject;
@@ -191,7 +191,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J07_PauseMenu()
+    public void PauseMenu()
     {
         GameObject menu = Program.Make("pause menu", "onpausemenu"), button = Program.Make("pause", "onpause");
         var p = Script<paused>();
@@ -240,7 +240,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J08_LevelSelectSumsStarsFromLevelScores()
+    public void LevelSelectSumsStarsFromLevelScores()
     {
         PlayerPrefs.SetInt("level1score", 7);
         PlayerPrefs.SetInt("level2score", 12);
@@ -253,7 +253,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J08_Mistake_ScoreOfFourGivesNoStar()
+    public void ScoreOfFourGivesNoStar()
     {
         PlayerPrefs.SetInt("level5score", 4);
         LevelSelect();
@@ -262,7 +262,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J08_GateLevelsAreNotSummedAndOpenTheLastWorld()
+    public void GateLevelsAreNotSummedAndOpenTheLastWorld()
     {
         for (int level = 1; level <= 40; level++) PlayerPrefs.SetInt("level" + level + "score", 15);
         PlayerPrefs.SetInt("level48score", 4);
@@ -279,7 +279,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J08_UnlimitedHidesTheFirstThreeWorlds()
+    public void UnlimitedHidesTheFirstThreeWorlds()
     {
         var t = LevelSelect();
         Engine.Step();
@@ -291,7 +291,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J09_LivesShownInTheMenu()
+    public void LivesShownInTheMenu()
     {
         PlayerPrefs.SetInt("totallives", 2);
         var t = Script<timewati>();
